@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityEngine.UI;
 using UnityEngine.Purchasing;
 
 public class IAPManager : MonoBehaviour, IStoreListener

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Drives the player jet from device tilt and touch, and runs the HUD, pause, store, purchase and
