@@ -3,9 +3,9 @@
 using System;
 using UnityEngine;
 
-public enum BannerPosition { BOTTOM, TOP }
+public enum BannerPosition { BOTTOM }
 
-public enum BannerType { SmartBanner, Banner }
+public enum BannerType { SmartBanner }
 
 public class Advertisements {
 	public static Advertisements Instance = new Advertisements ();

@@ -7,11 +7,11 @@ namespace UnityEngine.Purchasing {
 
 	public enum ProductType { Consumable, NonConsumable, Subscription }
 
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum PurchaseProcessingResult { Complete }
 
-	public enum PurchaseFailureReason { PurchasingUnavailable, PaymentDeclined }
+	public enum PurchaseFailureReason { PaymentDeclined }
 
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable }
+	public enum InitializationFailureReason { PurchasingUnavailable }
 
 	public static class AppleAppStore {
 		public const string Name = "AppleAppStore";

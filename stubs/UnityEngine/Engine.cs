@@ -16,7 +16,7 @@ namespace UnityEngine {
 		public static int width = 1920, height = 1080;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Stationary, Ended }
 
 	public enum KeyCode { Escape }
 

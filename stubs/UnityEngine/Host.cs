@@ -9,7 +9,7 @@ using System.Reflection;
 namespace UnityEngine {
 
 	public static class Host {
-		public const float Step = 1 / 60f;
+		const float Step = 1 / 60f;
 		public static List<GameObject> objects = new List<GameObject> ();
 		public static List<string> scenes = new List<string> ();
 		public static bool quit;
