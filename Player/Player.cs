@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public class Player {
@@ -40,9 +41,10 @@ public class Player {
 			}
 			break;
 		case "tap":
-			GUITexture button = Named (words[1]).Select (g => g.GetComponent<GUITexture> ()).FirstOrDefault (b => b != null && b.gameObject.activeSelf);
+			//a hidden button keeps its place on the screen
+			GUITexture button = Named (words[1]).Select (g => g.GetComponent<GUITexture> ()).FirstOrDefault (b => b != null);
 			if (button == null) {
-				return "no shown button " + words[1];
+				return "no button " + words[1];
 			}
 			Vector2 centre = Centre (button);
 			Frame (new Touch { position = centre, phase = TouchPhase.Began });
@@ -80,7 +82,11 @@ public class Player {
 			if (handler == null) {
 				return "no component " + words[1];
 			}
-			handler.GetType ().GetMethod (words[2]).Invoke (handler, null);
+			MethodInfo method = handler.GetType ().GetMethod (words[2]);
+			if (method == null) {
+				return "no method " + words[2] + " on " + words[1];
+			}
+			method.Invoke (handler, null);
 			break;
 		case "show":
 			foreach (GameObject g in Named (words[1])) {

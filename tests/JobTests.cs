@@ -250,9 +250,12 @@ public class JobTests : GameTest {
 		Assert.Equal (1, Count ("OnPurchaseFailed: FAIL. Product: ' buy_5'"));
 		Assert.Equal (1, Count ("OnPurchaseFailed: FAIL. Product: ' buy_6'"));
 		Assert.Equal (0, JetMovement.tMoney);
-		Run ("tap ExitStore");
+		Touches (On ("ExitStore", TouchPhase.Began));
 		Assert.Equal (4, JetMovement.gamestat);
 		Assert.True (Shown ("StoreScreen") && !Shown ("purchaseScren"));
+		Touches (On ("ExitStore", TouchPhase.Ended));
+		Assert.Equal (1, JetMovement.gamestat);
+		Assert.True (Shown ("pausedScrn") && !Shown ("StoreScreen"));
 	}
 
 	[Fact]

@@ -28,10 +28,11 @@ namespace UnityEngine {
 		public Texture texture;
 		public Rect pixelInset;
 
-		// transform.position is in viewport units; pixelInset is added in pixels.
+		// transform.position is in viewport units; pixelInset is added in pixels. Only the rectangle is
+		// tested, so a hidden element still answers for its place on the screen.
 		public bool HitTest (Vector3 screenPosition) {
 			float left = transform.position.x * Screen.width + pixelInset.x, bottom = transform.position.y * Screen.height + pixelInset.y;
-			return gameObject.activeInHierarchy && screenPosition.x >= left && screenPosition.x < left + pixelInset.width
+			return screenPosition.x >= left && screenPosition.x < left + pixelInset.width
 				&& screenPosition.y >= bottom && screenPosition.y < bottom + pixelInset.height;
 		}
 	}
