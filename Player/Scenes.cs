@@ -46,7 +46,8 @@ public static class Scenes {
 		JetMovement movement = jet.AddComponent<JetMovement> ();
 		Blank (jet.AddComponent<Radar> ());
 		Jet blast = jet.AddComponent<Jet> ();
-		blast.Source = jet.GetComponent<AudioSource> ();
+		//the blast has a source of its own: JetMovement stops the first one, the engine's, once play ends
+		blast.Source = jet.AddComponent<AudioSource> ();
 		Blank (blast);
 		jet.AddComponent<COL> ();
 		Blank (jet.AddComponent<BloodScreen> ());

@@ -63,7 +63,7 @@ public class Enemygun : MonoBehaviour
 		//End ------------------------
 		
 		Ehealthbar();
-		if (target.gameObject != null) {
+		if (target != null) {
 			UnityEngine.Debug.DrawLine (target.position, myTransform.position, Color.yellow);
 			distanceFromPlayer = Vector3.Distance (transform.position, target.position);
 			if (distanceFromPlayer <= distancebetweengunAndjet) {

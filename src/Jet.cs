@@ -14,7 +14,7 @@ public class Jet : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (COL.hit >=20f) {
+		if (COL.hit >=20f && !jetexplosion.activeSelf) {
 			jetexplosion.gameObject.SetActive (true);
 			JetMovement.gamestat = 2;
 			Source.clip = JetBlastSound;
@@ -24,7 +24,7 @@ public class Jet : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(JetBlastSound, transform.position);
 		
 		}
-		if (JetMovement.curFuel == 0f) {
+		if (JetMovement.curFuel == 0f && !jetexplosion.activeSelf) {
 			jetexplosion.gameObject.SetActive (true);
 			JetMovement.gamestat = 2;
 			//audio explosion
@@ -36,7 +36,7 @@ public class Jet : MonoBehaviour {
 	
 		}
 		
-		if (JetMovement.curHealth == 0f) {
+		if (JetMovement.curHealth == 0f && !jetexplosion.activeSelf) {
 			jetexplosion.gameObject.SetActive (true);
 			JetMovement.gamestat = 2;
 			//audio explosion

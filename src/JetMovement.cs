@@ -53,15 +53,15 @@ public class JetMovement : MonoBehaviour
 
     private Transform mytranform;
         
-    public float X = Screen.width / 13.8f;
-    public float Y = Screen.height / 7.8f;
+    public float X;
+    public float Y;
     public GUITexture BButton, MButton, restoreHB, refuelB ,pauseButton ,ExitStore, pausedScrn;    
 
     public GUITexture main_menu_Button; public Texture main_menuUp, main_menuDown;
     public GUITexture resume_Button; public Texture resumeUp, resumeDown;
     public GUITexture NextLevelButton; public Texture NextLevelUp, NextLevelDown;
 
-    public Vector2 mapCenter = new Vector2((Screen.width / 5f), (Screen.height / 3));
+    public Vector2 mapCenter;
     public GUITexture gameovrscrn, MainScreen,MissionCompScr, StoreScreen;
 
     public GUIText MoneyEarned; public int MoneyE;
@@ -138,6 +138,10 @@ public class JetMovement : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
+        // The engine allows no Screen calls in field initializers, so the sizes are set here.
+        X = Screen.width / 13.8f;
+        Y = Screen.height / 7.8f;
+        mapCenter = new Vector2((Screen.width / 5f), (Screen.height / 3));
     }
 
     public float roll_calibrate;
@@ -273,9 +277,10 @@ public class JetMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // While instruc is 5–10 this runs every frame and forces levelinstruction back to true.
-        // The boost hints cannot be cleared until the tap that takes instruc from 10 to 11.
-        if (instruc >= 5 && instruc <= 10)
+        // While instruc is 5–10 and the game is in play, this runs every frame and forces
+        // levelinstruction back to true. The boost hints cannot be cleared until the tap that takes
+        // instruc from 10 to 11.
+        if (instruc >= 5 && instruc <= 10 && gamestat == 0)
         {            
             InstructionsScreen.gameObject.SetActive(false);
             Time.timeScale = 1;
@@ -907,9 +912,9 @@ public class JetMovement : MonoBehaviour
                     FuelP_button.texture = FuelPUp;
                 }
 
-                // There is no phase check here, so any touch phase over ExitStore leaves the
-                // store.
-                if (ExitStore.HitTest(Input.GetTouch(0).position))
+                // Only a touch that begins over ExitStore leaves the store, so the touch that
+                // returned here from the purchase panel does not leave it too.
+                if (ExitStore.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Began)
                 {
                     StoreScreen.gameObject.SetActive(false);
                     FuelP_button.gameObject.SetActive(false);
@@ -1024,7 +1029,7 @@ public class JetMovement : MonoBehaviour
                     buyButton_1.gameObject.SetActive(false);
                     buyButton_2.gameObject.SetActive(false);
                     buyButton_3.gameObject.SetActive(false);
-                    ExitStore.gameObject.SetActive(false);
+                    ExitStore.gameObject.SetActive(true);
                     StoreScreen.gameObject.SetActive(true);
                     FuelP_button.gameObject.SetActive(true);
                     HealthP_button.gameObject.SetActive(true);

@@ -78,7 +78,7 @@ public class MenuController : MonoBehaviour
         }
 
         GDPState = PlayerPrefs.GetInt("GDP", 0);
-        if (GDPState == 0)
+        if (GDPState == 0 || !Advertisements.Instance.UserConsentWasSet())
         {
             GDPBox.gameObject.SetActive(true);
             GDPState = 1;

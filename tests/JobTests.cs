@@ -114,7 +114,10 @@ public class JobTests : GameTest {
 		Assert.False (Shown ("InstructionsScreen"));
 		Assert.True (Shown ("BButton") && Shown ("taptoBoost") && Shown ("healthFuelButonmsg"));
 		Assert.Equal (1, Time.timeScale);
-		Run ("boost 2", "boost 2", "boost 2", "boost 2", "boost 2");
+		Run ("tap pauseButton", "frames 1");
+		Assert.Equal (0, Time.timeScale);
+		Assert.False (Shown ("BButton"));
+		Run ("tap resume_Button", "boost 2", "boost 2", "boost 2", "boost 2");
 		Assert.True (Shown ("taptoBoost"));
 		Run ("boost 2");
 		Assert.False (Shown ("taptoBoost") || Shown ("healthFuelButonmsg"));
@@ -162,9 +165,10 @@ public class JobTests : GameTest {
 		Assert.Equal (0, jet.FuelCounter);
 		Assert.True (JetMovement.curFuel > 99);
 		JetMovement.curFuel = 0.001f;
-		Run ("frames 1");
+		Run ("frames 60");
 		Assert.Equal (2, JetMovement.gamestat);
 		Assert.True (Shown ("jetexplosion"));
+		Assert.Equal (1, Count ("PlayClipAtPoint JetBlastSound"));
 	}
 
 	[Fact]
@@ -184,9 +188,13 @@ public class JobTests : GameTest {
 		Assert.Equal (0, jet.HealthCounter);
 		Assert.Equal (0, COL.hit);
 		Assert.False (Shown ("DamageExplosion"));
-		Run ("hit Jet smallhit", "hit Jet bighit", "hit Jet bighit", "hit Jet bighit", "hit Jet bighit", "frames 1");
+		for (int n = 0; n < 20; n++) {
+			Run ("hit Jet smallhit");
+		}
+		Run ("frames 60");
 		Assert.Equal (2, JetMovement.gamestat);
 		Assert.True (Shown ("jetexplosion"));
+		Assert.Equal (1, Count ("PlayClipAtPoint JetBlastSound"));
 	}
 
 	[Fact]
@@ -250,10 +258,10 @@ public class JobTests : GameTest {
 		Assert.Equal (1, Count ("OnPurchaseFailed: FAIL. Product: ' buy_5'"));
 		Assert.Equal (1, Count ("OnPurchaseFailed: FAIL. Product: ' buy_6'"));
 		Assert.Equal (0, JetMovement.tMoney);
-		Touches (On ("ExitStore", TouchPhase.Began));
+		Run ("tap ExitStore");
 		Assert.Equal (4, JetMovement.gamestat);
-		Assert.True (Shown ("StoreScreen") && !Shown ("purchaseScren"));
-		Touches (On ("ExitStore", TouchPhase.Ended));
+		Assert.True (Shown ("StoreScreen") && Shown ("ExitStore") && !Shown ("purchaseScren"));
+		Run ("tap ExitStore");
 		Assert.Equal (1, JetMovement.gamestat);
 		Assert.True (Shown ("pausedScrn") && !Shown ("StoreScreen"));
 	}

@@ -81,12 +81,14 @@ public class RuleTests : GameTest {
 		Run ("hit Jet jetBhit", "hit Jet Untagged", "frames 1");
 		Assert.Equal (100, JetMovement.curHealth);
 		Assert.Equal (0, JetMovement.gamestat);
+		int blasts = 0;
 		foreach (string tag in new[] { "Ground", "Enemy" }) {
 			Level (1);
-			Run ("hit Jet " + tag, "frames 1");
+			Run ("hit Jet " + tag, "frames 60");
 			Assert.Equal (0, JetMovement.curHealth);
 			Assert.Equal (2, JetMovement.gamestat);
 			Assert.True (Shown ("jetexplosion"));
+			Assert.Equal (++blasts, Count ("PlayClipAtPoint JetBlastSound"));
 		}
 	}
 

@@ -52,7 +52,7 @@ namespace UnityEngine {
 	public enum RuntimePlatform { Android, IPhonePlayer, OSXPlayer }
 
 	public static class Application {
-		public static string persistentDataPath = Directory.CreateDirectory (Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "JetCombat")).FullName;
+		public static string persistentDataPath = Directory.CreateDirectory (Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "JetCombat")).FullName;
 		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static int loadedLevel;
 		public static string loadedLevelName;
