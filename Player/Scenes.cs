@@ -134,7 +134,7 @@ public static class Scenes {
 		gun.Efirefreq = 1.5f;
 		Blank (gun);
 		turret.AddComponent<lookatplayer> ().PlayerJet = jet.transform;
-		new GameObject ("Target" + k).AddComponent<EnemyTargetTexture> ().TargEEt = turret.transform;
+		new GameObject ("Target" + k).AddComponent<EnemyTargetTexture> ().Target = turret.transform;
 	}
 
 	static GameObject Child (string name, GameObject parent, float x, float y, float z) {

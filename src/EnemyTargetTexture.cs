@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class EnemyTargetTexture : MonoBehaviour {
 
-	public Transform TargEEt;
+	public Transform Target;
 	public Vector3 TargetOffset	= new Vector3(0, 0,0);
 	void Start () 
 	{
@@ -10,9 +10,9 @@ public class EnemyTargetTexture : MonoBehaviour {
 	}
 	void Update () 
 	{
-		if (TargEEt!= null) {
+		if (Target!= null) {
 			 //the 3D position of the target
-			Vector3 Postarget = TargEEt.position + TargetOffset;
+			Vector3 Postarget = Target.position + TargetOffset;
 			this.gameObject.SetActive(true);
 			this.transform.position = Camera.main.WorldToViewportPoint(Postarget);
 		} else {

@@ -12,7 +12,7 @@ public class JetMovement : MonoBehaviour
 
     public GameObject jet; public float tilt; 
     public float ty, tx, extra;
-    public int HEAlTH; 
+    public int HEALTH; 
     public int a, ab, bc;
     public GUITexture InstructionsScreen;
     public static int instruc;
@@ -113,7 +113,7 @@ public class JetMovement : MonoBehaviour
 
     public Vector3 AxisZ;
     
-    public int CalibrAtee;
+    public int Calibrate;
     public float AdjY;
 
     public GUITexture purchaseScren;
@@ -129,7 +129,7 @@ public class JetMovement : MonoBehaviour
     public AudioClip ButtonSound;
 
     //admob
-    public GameObject AdDs, instruction;
+    public GameObject Ads, instruction;
 
     public static bool inAppDone;
 
@@ -160,7 +160,7 @@ public class JetMovement : MonoBehaviour
 
         ads = true;
 
-        CalibrAtee = 1; AdjY = 0; a = 1; bc = 1;
+        Calibrate = 1; AdjY = 0; a = 1; bc = 1;
 
         timcount = 0;
         curHealth = 100;
@@ -332,10 +332,10 @@ public class JetMovement : MonoBehaviour
         // Runs once, after AxisZ was already filled this frame, so the first frame uses AdjY = 0.
         // It removes 65% of the starting forward tilt. A device held at y = -0.6 gives AdjY =
         // -0.39, and in that same pose AxisZ.y reads -0.21.
-        if (CalibrAtee == 1)
+        if (Calibrate == 1)
         {
             AdjY = Input.acceleration.y * 0.65f;
-            CalibrAtee = 2;
+            Calibrate = 2;
         }
 
 
@@ -345,8 +345,8 @@ public class JetMovement : MonoBehaviour
         PlayerPrefs.SetInt("Health", HealthCounter);
         PlayerPrefs.SetInt("Money", tMoney);
         PlayerPrefs.SetInt("Ranks", TRanks);
-        // HEAlTH is the truncated whole-number health used by MoneyC and RankC.
-        HEAlTH = (int)curHealth;
+        // HEALTH is the truncated whole-number health used by MoneyC and RankC.
+        HEALTH = (int)curHealth;
         EnemyKResult.text = Enemykilled.ToString();
         totalEnemy.text = totalenmey.ToString();
         EnemyLeft.text = Enemykilled.ToString();
@@ -1438,8 +1438,8 @@ public class JetMovement : MonoBehaviour
     void MoneyC()
     {
         // Rebuilt from scratch on every call, so calling it each frame on the result screen does
-        // not add up. Example: 5 kills with HEAlTH 60 gives 5 * 250 + 60 * 10 = 1850 coins.
-        MoneyE = (Enemykilled * 250) + (HEAlTH * 10);
+        // not add up. Example: 5 kills with HEALTH 60 gives 5 * 250 + 60 * 10 = 1850 coins.
+        MoneyE = (Enemykilled * 250) + (HEALTH * 10);
         // Adds to TMS, the total read in Start, not to tMoney, so repeated calls give the same
         // total.
         tMoney = TMS + MoneyE;
@@ -1448,9 +1448,9 @@ public class JetMovement : MonoBehaviour
     }
     void RankC()
     {
-        // Integer division: HEAlTH 0–49 adds 0, 50–99 adds 1 and 100 adds 2. Example: 5 kills with
-        // HEAlTH 60 gives 10 + 1 = 11 ranks.
-        RanksE = (Enemykilled * 2 ) + (HEAlTH / 50);
+        // Integer division: HEALTH 0–49 adds 0, 50–99 adds 1 and 100 adds 2. Example: 5 kills with
+        // HEALTH 60 gives 10 + 1 = 11 ranks.
+        RanksE = (Enemykilled * 2 ) + (HEALTH / 50);
         TRanks = TRS + RanksE;
         RanksEarned.text = RanksE.ToString();
         TotalRanks.text = TRanks.ToString();

@@ -63,7 +63,7 @@ public class MenuController : MonoBehaviour
     public int keyyValue;
     public static int i;
 
-    public AudioClip ButtoncliP;
+    public AudioClip ButtonClip;
 
     public int GDPState;
     public GameObject GDPBox;
@@ -177,7 +177,7 @@ public class MenuController : MonoBehaviour
                     if (Input.GetTouch(0).phase == TouchPhase.Ended)
                     {
                         selectM.texture = selectM_up;
-                        GetComponent<AudioSource>().PlayOneShot(ButtoncliP);
+                        GetComponent<AudioSource>().PlayOneShot(ButtonClip);
                         menuState = 1;
                         MissionList.gameObject.SetActive(true);
                         M1.gameObject.SetActive(true);
@@ -567,7 +567,7 @@ public class MenuController : MonoBehaviour
                     {
                         moreG.texture = moreG_up;
                         Application.OpenURL("https://play.google.com/store/apps/developer?id=Game+Valley+Studios");
-                        GetComponent<AudioSource>().PlayOneShot(ButtoncliP);
+                        GetComponent<AudioSource>().PlayOneShot(ButtonClip);
                     }
                 }
                 else if (Input.GetTouch(0).phase == TouchPhase.Ended)
@@ -595,7 +595,7 @@ public class MenuController : MonoBehaviour
                     if (Input.GetTouch(0).phase == TouchPhase.Ended)
                     {
                         rank.texture = rank_up;
-                        GetComponent<AudioSource>().PlayOneShot(ButtoncliP);
+                        GetComponent<AudioSource>().PlayOneShot(ButtonClip);
                     }
                 }
                 else if (Input.GetTouch(0).phase == TouchPhase.Ended)

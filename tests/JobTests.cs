@@ -58,7 +58,7 @@ public class JobTests : GameTest {
 		Assert.Same (menu.rank_down, menu.rank.texture);
 		Touches (On ("rank", TouchPhase.Ended));
 		Assert.Same (menu.rank_up, menu.rank.texture);
-		Assert.Equal (2, Count ("PlayOneShot ButtoncliP"));
+		Assert.Equal (2, Count ("PlayOneShot ButtonClip"));
 		MenuController.keyy = 4;
 		Run ("key escape");
 		Assert.Equal (4, PlayerPrefs.GetInt ("Keyy", 0));
