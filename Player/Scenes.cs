@@ -58,7 +58,7 @@ public static class Scenes {
 		Host.Prefab (shot);
 		bulletSpeed shotSpeed = shot.AddComponent<bulletSpeed> ();
 		shotSpeed.BulletPrefabs = shot;
-		GameObject missile = new GameObject ("Test1") { tag = "jetMhit" };
+		GameObject missile = new GameObject ("Missile") { tag = "jetMhit" };
 		Host.Prefab (missile);
 		EM missileSpeed = missile.AddComponent<EM> ();
 		missileSpeed.EBulletPrefabs = missile;
@@ -66,7 +66,7 @@ public static class Scenes {
 		movement.jet = jet;
 		movement.centerObject = jet.transform;
 		movement.Bullet = gun.Bullet = shot;
-		movement.Test1 = missile;
+		movement.Missile = missile;
 		movement.spawningPoint = gun.spawningPoint = Child ("spawningPoint", jet, 0, 0, 6);
 		movement.ThursterLeft = Child ("ThursterLeft", jet, -2, 0, -5);
 		movement.ThursterRight = Child ("ThursterRight", jet, 2, 0, -5);

@@ -47,7 +47,7 @@ public class JetMovement : MonoBehaviour
     public float mfirefreq;
     private float mlastshot;
 
-    public GameObject Test1;
+    public GameObject Missile;
     public int MCount;
     public GameObject M1, M2, M3, M4,M5,M6;
 
@@ -459,7 +459,7 @@ public class JetMovement : MonoBehaviour
                             MCount++;
                             if (MCount == 1)
                             {
-                                Instantiate(Test1, M1.transform.position, M1.transform.rotation);
+                                Instantiate(Missile, M1.transform.position, M1.transform.rotation);
                                 mlastshot = Time.time;
                                 M1.gameObject.SetActive(false);
                                 Source.clip = clips[1];
@@ -469,7 +469,7 @@ public class JetMovement : MonoBehaviour
                             }
                             if (MCount == 2)
                             {
-                                Instantiate(Test1, M2.transform.position, M2.transform.rotation);
+                                Instantiate(Missile, M2.transform.position, M2.transform.rotation);
                                 mlastshot = Time.time;
                                 M2.gameObject.SetActive(false);
                                 Source.clip = clips[1];
@@ -478,7 +478,7 @@ public class JetMovement : MonoBehaviour
                             }
                             if (MCount == 3)
                             {
-                                Instantiate(Test1, M3.transform.position, M3.transform.rotation);
+                                Instantiate(Missile, M3.transform.position, M3.transform.rotation);
                                 mlastshot = Time.time;
                                 M3.gameObject.SetActive(false);
                                 Source.clip = clips[1];
@@ -487,7 +487,7 @@ public class JetMovement : MonoBehaviour
                             }
                             if (MCount == 4)
                             {
-                                Instantiate(Test1, M4.transform.position, M4.transform.rotation);
+                                Instantiate(Missile, M4.transform.position, M4.transform.rotation);
                                 mlastshot = Time.time;
                                 M4.gameObject.SetActive(false);
                                 Source.clip = clips[1];

@@ -143,13 +143,13 @@ public class JobTests : GameTest {
 	public void MButtonFiresAMissileThatIsDestroyedOnAnEnemy () {
 		JetMovement jet = Level (1);
 		Run ("tap MButton");
-		GameObject missile = Named ("Test1(Clone)");
+		GameObject missile = Named ("Missile(Clone)");
 		Assert.False (jet.M1.activeSelf);
 		Assert.Same (jet.clips[1], jet.Source.clip);
 		float z = missile.transform.position.z;
 		Run ("frames 1");
 		Assert.True (missile.transform.position.z > z);
-		Run ("hit Test1(Clone) Enemy", "frames 1");
+		Run ("hit Missile(Clone) Enemy", "frames 1");
 		Assert.True (missile == null);
 	}
 

@@ -51,12 +51,12 @@ public class RuleTests : GameTest {
 		Assert.True (!jet.M1.activeSelf && jet.M2.activeSelf);
 		Run ("frames 61", "tap MButton", "frames 61", "tap MButton", "frames 61", "tap MButton");
 		Assert.False (jet.M4.activeSelf);
-		Assert.Equal (4, Host.objects.FindAll (g => g.name == "Test1(Clone)").Count);
+		Assert.Equal (4, Host.objects.FindAll (g => g.name == "Missile(Clone)").Count);
 		Run ("frames 61");
-		int missiles = Host.objects.FindAll (g => g.name == "Test1(Clone)").Count;
+		int missiles = Host.objects.FindAll (g => g.name == "Missile(Clone)").Count;
 		Run ("tap MButton");
 		Assert.True (jet.M5.activeSelf);
-		Assert.Equal (missiles, Host.objects.FindAll (g => g.name == "Test1(Clone)").Count);
+		Assert.Equal (missiles, Host.objects.FindAll (g => g.name == "Missile(Clone)").Count);
 	}
 
 	[Fact]
